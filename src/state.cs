@@ -1,0 +1,9 @@
+namespace JaldaZa
+{
+    enum state
+    {
+        Load,
+        Title,
+        Play
+    }
+}
