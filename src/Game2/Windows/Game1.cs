@@ -142,7 +142,7 @@ namespace JaldaZa
                 }
             }
             FadeScreen();
-            if (Fade > 0) spriteBatch.Draw(image_box, new Rectangle(0, 0, 1280, 720), new Color(0, 0, 0, (byte)Fade));
+            if (Fade > 0) spriteBatch.Draw(image_box, new Rectangle(0, 0, 1280, 720), new Color(0, 0, 0, (int)Fade));
             spriteBatch.End();
             base.Draw(gameTime);
         }
@@ -810,7 +810,7 @@ namespace JaldaZa
                 {
                     if (player.State != MediaState.Stopped) videoTexture = player.GetTexture();
                     if (videoTexture != null) spriteBatch.Draw(videoTexture, new Vector2(457, 413), null, Color.White, 0, new Vector2(videoTexture.Width / 2, videoTexture.Height / 2), 1, SpriteEffects.None, 0);
-                    spriteBatch.Draw(image_box, new Rectangle(0, 0, 1280, 720), new Color(0, 0, 0, (byte)MathHelper.Lerp(0, 255, Question_Timer / Question_Timer_Max)));
+                    spriteBatch.Draw(image_box, new Rectangle(0, 0, 1280, 720), new Color(0, 0, 0, (int)MathHelper.Lerp(0, 255, Question_Timer / Question_Timer_Max)));
                     if (player.State == MediaState.Stopped) spriteBatch.Draw(image_replay, new Vector2(457, 413), null, Color.White, 0, new Vector2(image_replay.Width / 2, image_replay.Height / 2), 1, SpriteEffects.None, 0);
                 }
                 else
