@@ -34,9 +34,7 @@ namespace Microsoft.Xna.Framework.GamerServices
         {
             List<string> choices = new List<string>(buttons);
             Console.WriteLine("Guide message for player " + player + " (" + icon + "): " + title + ": " + text + " [" + string.Join("] [", choices) + "]");
-            Task<int?> result = Task.FromResult<int?>(choices.Count > 0 ? 0 : null);
-            callback?.Invoke(result);
-            return result;
+            return Task.FromResult<int?>(choices.Count > 0 ? 0 : null);
         }
 
         public static int? EndShowMessageBox(IAsyncResult result)

@@ -31,8 +31,6 @@ namespace JaldaZa.Tests
 
         public T Get<T>(string field) => (T)Field(field).GetValue(Game);
 
-        public void Set(string field, object value) => Field(field).SetValue(Game, value);
-
         static FieldInfo Field(string name) => typeof(Game1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
 
         // a public field of one of the game's own internal classes
@@ -86,9 +84,7 @@ namespace JaldaZa.Tests
             Game.Dispose();
             // MonoGame shuts OpenAL down with its game but leaves it marked as started: the next game starts it again
             typeof(SoundEffect).GetField("_systemState", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
-            Pad.Held[0] = null;
             Guide.IsTrialMode = true;
-            Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
         }
     }
 }
