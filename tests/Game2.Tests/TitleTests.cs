@@ -38,6 +38,7 @@ namespace JaldaZa.Tests
             List<string> playlist = run.Get<List<string>>("Playlist");
             Assert.Equal(new[] { "track0", "track1", "track2", "track3", "track4", "track5" }, playlist.OrderBy(track => track));
             Cue first = run.Get<Cue>("Music");
+            Assert.Equal("Music", run.Get<AudioEngine>("MyAudioEngine").GetCategory("Music").Name);
             Assert.Equal(playlist[0], first.Name);
             Assert.True(first.IsPlaying);
             run.Until(() => run.Get<Cue>("Music") != first);

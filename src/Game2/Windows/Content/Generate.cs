@@ -19,7 +19,7 @@ string[] categories = { "Global", "Default", "Music" };
 Write("audio.xgs", w =>
 {
     byte[] names = Encoding.ASCII.GetBytes(string.Join("\0", categories) + "\0");
-    uint categoriesAt = 77, namesAt = categoriesAt + 9 * (uint)categories.Length, end = namesAt + (uint)names.Length;
+    uint categoriesAt = 77, namesAt = categoriesAt + 10 * (uint)categories.Length, end = namesAt + (uint)names.Length;
     w.Write(Encoding.ASCII.GetBytes("XGSF"));
     w.Write((ushort)46); w.Write((ushort)42); w.Write((ushort)0); w.Write(0u); w.Write(0u); w.Write((byte)1);
     w.Write((ushort)categories.Length); w.Write((ushort)0); w.Write((ushort)0); w.Write((ushort)0);
