@@ -17,14 +17,14 @@ namespace JaldaZa.Tests
             run.Start();
             run.Press(Buttons.A);
             Assert.Equal(0, run.Get<int>("Question"));
-            run.Until(() => run.Get<bool>("Asked_Quesion"));
+            run.Until(() => run.Get<bool>("Asked_Question"));
             Assert.True(run.Player.PlayPosition > run.Player.Video.Duration - TimeSpan.FromMilliseconds(500));
             TimeSpan asked = run.Player.PlayPosition;
             run.Press(Buttons.RightShoulder);
             Assert.True(run.Player.PlayPosition > asked);
             run.Until(() => run.Player.State == MediaState.Stopped);
             run.Press(Buttons.RightShoulder);
-            Assert.False(run.Get<bool>("Asked_Quesion"));
+            Assert.False(run.Get<bool>("Asked_Question"));
             Assert.Equal(MediaState.Playing, run.Player.State);
             Assert.True(run.Player.PlayPosition < asked);
             Assert.Equal(0, run.Get<int>("Question"));
@@ -40,7 +40,7 @@ namespace JaldaZa.Tests
             for (int question = 0; question < 39; question++)
             {
                 int right = (int)Run.Member(answers[question], "Right");
-                run.Until(() => run.Get<bool>("Asked_Quesion"));
+                run.Until(() => run.Get<bool>("Asked_Question"));
                 run.Press(buttons[question % 2 == 0 ? right : (right + 1) % 4]);
                 Assert.Equal(question + 1, run.Get<int>("Question"));
             }

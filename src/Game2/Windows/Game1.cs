@@ -50,7 +50,7 @@ namespace JaldaZa
         float Pulse;
         int Load_Wait = 3;
         Color Text_Color = Color.White;
-        bool Asked_Quesion;
+        bool Asked_Question;
         bool Answered_Question;
         bool Review_Questions;
         bool Ending;
@@ -545,7 +545,7 @@ namespace JaldaZa
             Review_Questions = false;
             Question = 0;
             Question_Timer = Question_Timer_Max;
-            Asked_Quesion = false;
+            Asked_Question = false;
             Answered_Question = false;
             player.Play(Questions[Question]);
             State = state.Play;
@@ -630,7 +630,7 @@ namespace JaldaZa
                     if (Review_Questions == false)
                     {
                         #region Asked_Question = false
-                        if (Asked_Quesion == false)
+                        if (Asked_Question == false)
                         {
                             if (player.PlayPosition.TotalMilliseconds > 500 && Question_Timer > 0) Question_Timer--;
                         }
@@ -638,8 +638,8 @@ namespace JaldaZa
                         {
                             if (Question_Timer < Question_Timer_Max) Question_Timer++;
                         }
-                        if (Asked_Quesion == false && player.PlayPosition.TotalMilliseconds > player.Video.Duration.TotalMilliseconds - 500) Asked_Quesion = true;
-                        if (Asked_Quesion == true)
+                        if (Asked_Question == false && player.PlayPosition.TotalMilliseconds > player.Video.Duration.TotalMilliseconds - 500) Asked_Question = true;
+                        if (Asked_Question == true)
                         {
                             if (Question == 39)
                             {
@@ -703,7 +703,7 @@ namespace JaldaZa
                                     if (Control.Buttons.RightShoulder == ButtonState.Pressed && RB_Pressed == false)
                                     {
                                         Question_Timer = Question_Timer_Max;
-                                        Asked_Quesion = false;
+                                        Asked_Question = false;
                                         Answered_Question = false;
                                         player.Play(Questions[Question]);
                                         MySoundBank.PlayCue("click");
@@ -733,7 +733,7 @@ namespace JaldaZa
                                 else
                                 {
                                     Question_Timer = Question_Timer_Max;
-                                    Asked_Quesion = false;
+                                    Asked_Question = false;
                                     Answered_Question = false;
                                     videoTexture = null;
                                     player.Play(Questions[Question]);
