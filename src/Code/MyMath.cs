@@ -63,12 +63,12 @@ namespace JaldaZa
 
         public static Color Color_Pastel()
         {
-            return new Color((byte)MyMath.randomize.Next(128, 256), (byte)MyMath.randomize.Next(128, 256), (byte)MyMath.randomize.Next(128, 256));
+            return new Color(MyMath.randomize.Next(128, 256), MyMath.randomize.Next(128, 256), MyMath.randomize.Next(128, 256));
         }
 
         public static Color Color_All()
         {
-            return new Color((byte)MyMath.randomize.Next(0, 256), (byte)MyMath.randomize.Next(0, 256), (byte)MyMath.randomize.Next(0, 256));
+            return new Color(MyMath.randomize.Next(0, 256), MyMath.randomize.Next(0, 256), MyMath.randomize.Next(0, 256));
         }
     }
 }
