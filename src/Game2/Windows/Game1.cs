@@ -911,15 +911,15 @@ namespace JaldaZa
         #region Music
         void Create_Playlist()
         {
-            List<string> S = new List<string>();
-            for (int t = 0; t < Tracks.Length; t++) S.Add(Tracks[t]);
+            List<string> Remaining = new List<string>();
+            for (int t = 0; t < Tracks.Length; t++) Remaining.Add(Tracks[t]);
             Playlist = new List<string>();
             int r;
             for (int i = 0; i < Tracks.Length; i++)
             {
-                r = MyMath.GetRandomInteger(0, S.Count - 1);
-                Playlist.Add(S[r]);
-                S.RemoveAt(r);
+                r = MyMath.GetRandomInteger(0, Remaining.Count - 1);
+                Playlist.Add(Remaining[r]);
+                Remaining.RemoveAt(r);
             }
             Track = 0;
         }
